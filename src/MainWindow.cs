@@ -21,6 +21,11 @@ public class MainWindow: Gtk.Window
 	private Gtk.UIManager UIManager;
 	private Gtk.Action FileAction;
 	private Gtk.Action AboutAction;
+	private Gtk.Action DefaultApiAction;
+	private Gtk.Action LocalApiAction;
+	private Gtk.Action ExitAction;
+	private Gtk.Action AboutAppAction;
+	private Gtk.MenuBar menubar1;
 	private Gtk.VBox vbox1;
 	private Gtk.ScrolledWindow GtkScrolledWindow4;
 	private Gtk.Label label13;
@@ -581,6 +586,18 @@ public class MainWindow: Gtk.Window
 		this.AboutAction = new Gtk.Action ("AboutAction", Mono.Unix.Catalog.GetString ("About"), null, null);
 		this.AboutAction.ShortLabel = Mono.Unix.Catalog.GetString ("About");
 		w1.Add (this.AboutAction, null);
+		this.DefaultApiAction = new Gtk.Action ("DefaultApiAction", Mono.Unix.Catalog.GetString ("Proxy Endpoint"), null, null);
+		this.DefaultApiAction.ShortLabel = Mono.Unix.Catalog.GetString ("Proxy Endpoint");
+		w1.Add (this.DefaultApiAction, null);
+		this.LocalApiAction = new Gtk.Action ("LocalApiAction", Mono.Unix.Catalog.GetString ("Server IP Endpoint"), null, null);
+		this.LocalApiAction.ShortLabel = Mono.Unix.Catalog.GetString ("Server IP Endpoint");
+		w1.Add (this.LocalApiAction, null);
+		this.ExitAction = new Gtk.Action ("ExitAction", Mono.Unix.Catalog.GetString ("Exit"), null, "gtk-quit");
+		this.ExitAction.ShortLabel = Mono.Unix.Catalog.GetString ("Exit");
+		w1.Add (this.ExitAction, null);
+		this.AboutAppAction = new Gtk.Action ("AboutAppAction", Mono.Unix.Catalog.GetString ("About"), null, "gtk-about");
+		this.AboutAppAction.ShortLabel = Mono.Unix.Catalog.GetString ("About");
+		w1.Add (this.AboutAppAction, null);
 		this.UIManager.InsertActionGroup (w1, 0);
 		this.AddAccelGroup (this.UIManager.AccelGroup);
 		this.Name = "MainWindow";
@@ -1064,6 +1081,15 @@ public class MainWindow: Gtk.Window
 		w59.Expand = false;
 		w59.Fill = false;
 		w59.Padding = 10;
+		// menubar1, added last and moved to the top of vbox1, above the title.
+		this.UIManager.AddUiFromString ("<ui><menubar name='menubar1'><menu name='FileAction' action='FileAction'><menuitem name='DefaultApiAction' action='DefaultApiAction'/><menuitem name='LocalApiAction' action='LocalApiAction'/><separator/><menuitem name='ExitAction' action='ExitAction'/></menu><menu name='AboutAction' action='AboutAction'><menuitem name='AboutAppAction' action='AboutAppAction'/></menu></menubar></ui>");
+		this.menubar1 = (Gtk.MenuBar)this.UIManager.GetWidget ("/menubar1");
+		this.menubar1.Name = "menubar1";
+		this.vbox1.Add (this.menubar1);
+		Gtk.Box.BoxChild w60 = (Gtk.Box.BoxChild)this.vbox1 [this.menubar1];
+		w60.Position = 0;
+		w60.Expand = false;
+		w60.Fill = false;
 		this.Add (this.vbox1);
 		if (this.Child != null) {
 			this.Child.ShowAll ();
@@ -1086,5 +1112,9 @@ public class MainWindow: Gtk.Window
 		this.button12.Clicked += new System.EventHandler (this.SequentialCtrlClick);
 		this.button13.Clicked += new System.EventHandler (this.AutoOffClick);
 		this.button2.Clicked += new System.EventHandler (this.ChangeIPClick);
+		this.DefaultApiAction.Activated += new System.EventHandler (this.DefaultApiClick);
+		this.LocalApiAction.Activated += new System.EventHandler (this.LocalApiClick);
+		this.ExitAction.Activated += new System.EventHandler (this.AppExitClick);
+		this.AboutAppAction.Activated += new System.EventHandler (this.AboutAppClick);
 	}
 }

@@ -31,6 +31,9 @@ static class Gui
 	{
 		if (root.Name == name)
 			return (T)root;
+		var item = root as MenuItem;
+		if (item != null && item.Submenu != null)
+			return Find<T> (item.Submenu, name);
 		var container = root as Container;
 		return container == null ? null : container.Children.Select (c => Find<T> (c, name)).FirstOrDefault (w => w != null);
 	}
