@@ -443,7 +443,7 @@ public class MainWindow: Gtk.Window
 		// The pattern requires four dot-separated groups of one to three digits, checking only
 		// digit counts, not octet ranges. Exactly one match is required, so text with two
 		// addresses is rejected. Surrounding text is allowed, because only word boundaries anchor
-		// the match, and in that case the whole input string is stored as ipx.
+		// the match, and in that case only the matched address is stored as ipx.
 		Regex rx = new Regex(@"\b\d{1,3}\.\d{1,3}\.\d{1,3}\.\d{1,3}\b");
 		MatchCollection mx = rx.Matches(ip);
 			if(mx.Count != 1)
@@ -466,7 +466,7 @@ public class MainWindow: Gtk.Window
 			// Order matters here. ipx must be set before api2 is rebuilt, api before endPoint, and
 			// validIP is set before the probe. Once ipx is no longer "localhost", checkIP returns
 			// 0, so the controls work even if the probe below fails.
-			ipx = ip;
+			ipx = mx[0].Value;
 			// The port is written as the literal 3000 here. The port field is used only for
 			// display in adstat.
 			api2 = "http://" + ipx + ":3000/device/";

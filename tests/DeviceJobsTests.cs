@@ -30,6 +30,10 @@ public class DeviceJobsTests : WindowTest
 		Assert.Equal ("http://127.0.0.1:3000/device/", Gui.Text (window, "apidata"));
 		Assert.Equal ("IP: 127.0.0.1           PORT: 3000", Gui.Text (window, "adstat"));
 		Assert.Equal (new[] { "off1", "off1" }, device.Received);
+
+		Gui.Connect (window, "at 127.0.0.1 ");
+		Assert.Equal ("http://127.0.0.1:3000/device/", Gui.Text (window, "apidata"));
+		Assert.Equal (new[] { "off1", "off1", "off1" }, device.Received);
 	}
 
 	[Fact]
