@@ -156,9 +156,7 @@ public class MainWindow: Gtk.Window
 	/// </summary>
 	void errMessage(Exception e)
 	{
-		opstatus.Text.Remove (0);
-		opstatus.Text = e.Message.ToString ();
-		opstatus.Text.Remove (0);
+		opstatus.Text = e.Message;
 		opstatus.Text = e.Message  + "\nCheck the IP address of your device." + "\nAlso, please ensure the server is running in the remote device.";
 	}
 
@@ -189,7 +187,6 @@ public class MainWindow: Gtk.Window
 			string dmesg = device.api("data");
 			Thread.Sleep(20);
 
-			opstatus.Text.Remove(0);
 			if (code == "on0") {
 				out1 = "Output 1 :  ON";
 				serv  = out1;
@@ -433,9 +430,7 @@ public class MainWindow: Gtk.Window
 		// no endpoint or validIP update happens.
 		if(f1 == true || f2 == true)
 		{
-			apidata.Text.Remove(0);
 			ipdata.Text = "Enter a valid IP ex. 192.168.1.199";
-			ipdata.Text.Remove(0);
 			ipdata.Text = "Enter server IP address";
 
 		} else {
@@ -454,7 +449,6 @@ public class MainWindow: Gtk.Window
 				await Task.Delay(50);
 				apidata.Text = "Invalid IP!";	
 				opstatus.Text = "Invalid IP!";
-				apidata.Text.Remove(0);
 				adstat.Text = string.Empty;
 				await Task.Delay(300);
 				adstat.Text = "example of valid IP - 192.168.1.199 (IPv4)";
