@@ -99,7 +99,7 @@ public class MainWindow: Gtk.Window
 	/// The request URL that every RestClient is created with. It must be reassigned whenever api
 	/// changes, because it holds a copy of the string, not a link to api.
 	/// </summary>
-	static string endPoint = string.Empty + api + string.Empty;
+	static string endPoint = api;
 	static string json = string.Empty;
 	static JObject o = null;
 	/// <summary>
@@ -136,7 +136,7 @@ public class MainWindow: Gtk.Window
 	{
 		opstatus.Text = "Please provide the IP address of your Raspberry Pi.";
 		api = api1;
-		endPoint = string.Empty + api + string.Empty;
+		endPoint = api;
 		apidata.Text = api;
 		adstat.Text = string.Empty;
 	}
@@ -465,7 +465,7 @@ public class MainWindow: Gtk.Window
 			// display in adstat.
 			api2 = "http://" + ipx + ":3000/device/";
 			api = api2;
-			endPoint = string.Empty + api + string.Empty;
+			endPoint = api;
 			apidata.Text = api; 
 			adstat.Text = "IP: " + ipx + "           PORT: " + port;
 			await Task.Delay(50);
@@ -525,7 +525,7 @@ public class MainWindow: Gtk.Window
 	protected void DefaultApiClick (object sender, EventArgs e)
 	{
 		api = api1;
-		endPoint = string.Empty + api + string.Empty;
+		endPoint = api;
 		apidata.Text = string.Empty;
 		apidata.Text = api + "   (using a proxy server)";
 		adstat.Text = string.Empty;
@@ -538,7 +538,7 @@ public class MainWindow: Gtk.Window
 	protected void LocalApiClick (object sender, EventArgs e)
 	{
 		api = api2;
-		endPoint = string.Empty + api + string.Empty;
+		endPoint = api;
 		apidata.Text = api + "   (server IP)";
 		adstat.Text = "IP: " + ipx + "           PORT: " + port;
 	}
