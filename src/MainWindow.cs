@@ -461,9 +461,7 @@ public class MainWindow: Gtk.Window
 			// validIP is set before the probe. Once ipx is no longer "localhost", checkIP returns
 			// 0, so the controls work even if the probe below fails.
 			ipx = mx[0].Value;
-			// The port is written as the literal 3000 here. The port field is used only for
-			// display in adstat.
-			api2 = "http://" + ipx + ":3000/device/";
+			api2 = "http://" + ipx + ":" + port + "/device/";
 			api = api2;
 			endPoint = api;
 			apidata.Text = api; 
