@@ -184,7 +184,7 @@ public class MainWindow: Gtk.Window
 		{	
 			// The output text is updated only after this returns. If the request throws, the
 			// remembered state stays as it was and the catch block reports the error.
-			string dmesg = device.api("data");
+			device.api("data");
 			Thread.Sleep(20);
 
 			if (code == "on0") {
@@ -268,7 +268,7 @@ public class MainWindow: Gtk.Window
 			opstatus.HeightRequest=100;
        		   	// The returned 1/0 is not used. switchDevice already reports failures in the
        		   	// status label.
-       		   	var onOut = await switchDevice("on0");
+       		   	await switchDevice("on0");
 
 		}
 				
@@ -287,7 +287,7 @@ public class MainWindow: Gtk.Window
 		{
 			statM.Hide();
 			buttonIP.Hide();
-			var onOut = await switchDevice("on1");
+			await switchDevice("on1");
 		}
 	}
 
@@ -297,7 +297,7 @@ public class MainWindow: Gtk.Window
 		{
 			statM.Hide();
 			buttonIP.Hide();
-			var onOut = await switchDevice("on2");
+			await switchDevice("on2");
 		}
 	}
 
@@ -307,7 +307,7 @@ public class MainWindow: Gtk.Window
 		{
 			statM.Hide();
 			buttonIP.Hide();
-			var onOut = await switchDevice("on3");
+			await switchDevice("on3");
 		}
 	}
 
@@ -321,7 +321,7 @@ public class MainWindow: Gtk.Window
 		{
 			statM.Hide();
 			buttonIP.Hide();
-			var offOut = await switchDevice("off0");
+			await switchDevice("off0");
 
 		}
 	}
@@ -333,7 +333,7 @@ public class MainWindow: Gtk.Window
 		{
 			statM.Hide();
 			buttonIP.Hide();
-			var offOut = await switchDevice("off1");
+			await switchDevice("off1");
 
 		}
 	}
@@ -344,7 +344,7 @@ public class MainWindow: Gtk.Window
 		{
 			statM.Hide();
 			buttonIP.Hide();
-			var offOut = await switchDevice("off2");
+			await switchDevice("off2");
 
 		}
 	}
@@ -355,7 +355,7 @@ public class MainWindow: Gtk.Window
 		{
 			statM.Hide();
 			buttonIP.Hide();
-			var offOut = await switchDevice("off3");
+			await switchDevice("off3");
 
 		}
 	}
@@ -377,14 +377,14 @@ public class MainWindow: Gtk.Window
 					opstatus.HeightRequest=100;
 					statM.Hide();
 					buttonIP.Hide();
-					var onOut0 = await switchDevice("on0");
-					var onOut1 = await switchDevice("on1");
-					var onOut2 = await switchDevice("on2");
-					var onOut3 = await switchDevice("on3"); 	
-					var offOut0 = await switchDevice("off0");
-					var offOut1 = await switchDevice("off1");
-					var offOut2 = await switchDevice("off2");
-					var offOut3 = await switchDevice("off3");
+					await switchDevice("on0");
+					await switchDevice("on1");
+					await switchDevice("on2");
+					await switchDevice("on3"); 	
+					await switchDevice("off0");
+					await switchDevice("off1");
+					await switchDevice("off2");
+					await switchDevice("off3");
 
 				}
 			} catch(Exception ex) {  errMessage(ex); }
@@ -403,10 +403,10 @@ public class MainWindow: Gtk.Window
 				opstatus.HeightRequest=100;
 				statM.Hide();
 				buttonIP.Hide();	
-				var offOut1 = await switchDevice("off0");
-				var offOut2 = await switchDevice("off1");
-				var offOut3 = await switchDevice("off2");
-				var offOut4 = await switchDevice("off3");
+				await switchDevice("off0");
+				await switchDevice("off1");
+				await switchDevice("off2");
+				await switchDevice("off3");
 
 
 			}
