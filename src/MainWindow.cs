@@ -175,7 +175,7 @@ public class MainWindow: Gtk.Window
 		json = "{ 'd': '" + code + "'}";
 		o = JObject.Parse(json);
 		var data = o.ToString();
-		string serv = string.Empty;
+		string switched = string.Empty;
 		// A new client is created per command, so it always picks up the current endPoint.
 		device = new RestClient(endPoint,HttpVerb.POST,data);
 
@@ -189,35 +189,35 @@ public class MainWindow: Gtk.Window
 
 			if (code == "on0") {
 				out1 = "Output 1 :  ON";
-				serv  = out1;
+				switched  = out1;
 			} else if (code == "on1") {
 				out2 = "Output 2 :  ON";
-				serv  = out2;
+				switched  = out2;
 			} else if (code == "on2") {
 				out3 = "Output 3 :  ON";
-				serv  = out3;
+				switched  = out3;
 			} else if (code == "on3") {
 				out4 = "Output 4 :  ON";
-				serv  = out4;
+				switched  = out4;
 			} else if (code == "off0") {
 				out1 = "Output 1 : OFF";
-				serv  = out1;
+				switched  = out1;
 			} else if (code == "off1") {
 				out2 = "Output 2 : OFF";
-				serv  = out2;
+				switched  = out2;
 			} else if (code == "off2") {
 				out3 = "Output 3 : OFF";
-				serv  = out3;
+				switched  = out3;
 			} else if (code == "off3") {
 				out4 = "Output 4 : OFF";
-				serv  = out4;
+				switched  = out4;
 			} 
 			// All four lines are rebuilt so the label reflects every output, not just the one
 			// switched.
 			opstatus.Text = out1 + "\n" + out2 + "\n" + out3 + "\n" + out4;
 
 			await Task.Delay(50);
-			Console.WriteLine(serv);
+			Console.WriteLine(switched);
 			return 1;
 		}
 		catch (Exception e)
@@ -423,12 +423,12 @@ public class MainWindow: Gtk.Window
 	{
 
 
-		bool f1 = ip.Contains ("Enter server IP address");
-		bool f2 = ip.Contains("Enter a valid IP ex. 192.168.1.199");
+		bool isPrompt = ip.Contains ("Enter server IP address");
+		bool isExample = ip.Contains("Enter a valid IP ex. 192.168.1.199");
 
 		// On placeholder input the entry is reset to the short prompt. Nothing else changes, and
 		// no endpoint or validIP update happens.
-		if(f1 == true || f2 == true)
+		if(isPrompt || isExample)
 		{
 			ipdata.Text = "Enter a valid IP ex. 192.168.1.199";
 			ipdata.Text = "Enter server IP address";
@@ -480,14 +480,14 @@ public class MainWindow: Gtk.Window
 			device = new RestClient(endPoint,HttpVerb.POST,data);
 			// These sleeps block the UI thread, so the window does not repaint during the probe.
 			Thread.Sleep(100);
-		     	var ms = device.api("data");
+		     	var response = device.api("data");
 			Thread.Sleep(100);
 			// If the reply cannot be parsed, the exception goes to the catch and errMessage shows
 			// it. The endpoint and validIP stay set to the new address anyway.
-			Device jsonHash = Newtonsoft.Json.JsonConvert.DeserializeObject<Device>(ms);
+			Device reply = JsonConvert.DeserializeObject<Device>(response);
 			Thread.Sleep(200);
 
-			if(jsonHash.item.ToString () == "[\"off1\"]"){
+			if(reply.item.ToString () == "[\"off1\"]"){
 				opstatus.Text = "Connection successful.\nDevice is ready for remote operation.";
 			}
 			} catch(Exception e)  { errMessage(e);  }
